@@ -10,7 +10,11 @@ namespace BTMAudioSrv {
         "BTMS2AudioGatewayEvents\0BTMAudioSrv.IBTRemoteControlVSEvents\0\0")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FAggregatable | System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
-    public class CBTMediaServiceClass : IBTMediaService, CBTMediaService, IBTMediaServiceEvents_Event, IBTMediaService2, IBTMediaService2AudioGateway, IBTRemoteControl, IBTMediaService2Events_Event, IBTMS2AudioGatewayEvents_Event, IBTRemoteControlVSEvents_Event {
+    // IBTMediaService2Events_Event is left out of the base list: its VDPConnectionStateChanged event
+    // has another delegate type than IBTMediaServiceEvents_Event's, and a ComImport class can hold
+    // neither two events of one name nor an explicit implementation with bodies. ComSourceInterfaces
+    // above still names IBTMediaService2Events, which is what the runtime binds on a real object.
+    public class CBTMediaServiceClass : IBTMediaService, CBTMediaService, IBTMediaServiceEvents_Event, IBTMediaService2, IBTMediaService2AudioGateway, IBTRemoteControl, IBTMS2AudioGatewayEvents_Event, IBTRemoteControlVSEvents_Event {
         
         /// <summary>
         ///ConnectSNKtoSRC method
@@ -384,6 +388,91 @@ namespace BTMAudioSrv {
         public virtual extern void RCVSCommand(
                     [System.Runtime.InteropServices.InAttribute()] BT_MEDIA_VS_COMMAND eCommand, 
                     [System.Runtime.InteropServices.InAttribute()] object[] pInParameters);
+        
+        /// <summary>
+        ///MediaServiceStateChanged event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_MediaServiceStateChangedEventHandler MediaServiceStateChanged;
+        
+        /// <summary>
+        ///A2DPConnectionStateChanged event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_A2DPConnectionStateChangedEventHandler A2DPConnectionStateChanged;
+        
+        /// <summary>
+        ///MediaControl event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_MediaControlEventHandler MediaControl;
+        
+        /// <summary>
+        ///AGPConnectionStateChanged event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_AGPConnectionStateChangedEventHandler AGPConnectionStateChanged;
+        
+        /// <summary>
+        ///HFAGConnectionStateChanged event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_HFAGConnectionStateChangedEventHandler HFAGConnectionStateChanged;
+        
+        /// <summary>
+        ///HFAGCallStatusChanged event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_HFAGCallStatusChangedEventHandler HFAGCallStatusChanged;
+        
+        /// <summary>
+        ///HFAGPropertiesRequested event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_HFAGPropertiesRequestedEventHandler HFAGPropertiesRequested;
+        
+        /// <summary>
+        ///HFAGDTMFRequested event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_HFAGDTMFRequestedEventHandler HFAGDTMFRequested;
+        
+        /// <summary>
+        ///MediaDeviceStateChanged event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_MediaDeviceStateChangedEventHandler MediaDeviceStateChanged;
+        
+        /// <summary>
+        ///VDPConnectionStateChanged event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_VDPConnectionStateChangedEventHandler VDPConnectionStateChanged;
+        
+        /// <summary>
+        ///AVDTProfileChanged event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_AVDTProfileChangedEventHandler AVDTProfileChanged;
+        
+        /// <summary>
+        ///AVRCPPlayStatusRequest event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_AVRCPPlayStatusRequestEventHandler AVRCPPlayStatusRequest;
+        
+        /// <summary>
+        ///AVRCPMediaNameRequest event
+        ///</summary>
+        public virtual extern event IBTMediaServiceEvents_AVRCPMediaNameRequestEventHandler AVRCPMediaNameRequest;
+        
+        /// <summary>
+        ///CallAccepted event
+        ///</summary>
+        public virtual extern event IBTMS2AudioGatewayEvents_CallAcceptedEventHandler CallAccepted;
+        
+        /// <summary>
+        ///CallTerminated event
+        ///</summary>
+        public virtual extern event IBTMS2AudioGatewayEvents_CallTerminatedEventHandler CallTerminated;
+        
+        /// <summary>
+        ///CallInitiated event
+        ///</summary>
+        public virtual extern event IBTMS2AudioGatewayEvents_CallInitiatedEventHandler CallInitiated;
+        
+        /// <summary>
+        ///RCVSCommandComplete event
+        ///</summary>
+        public virtual extern event IBTRemoteControlVSEvents_RCVSCommandCompleteEventHandler RCVSCommandComplete;
     }
     
     /// <summary>

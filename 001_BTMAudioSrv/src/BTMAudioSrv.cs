@@ -503,6 +503,7 @@ namespace BTMAudioSrv
         [DispId(5)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         virtual public extern void Command([In] BT_MEDIA_CONTROL_CODE Command);
+        virtual public extern event IBTRemoteControlEvents_RemoteControlIndicationEventHandler RemoteControlIndication;
 
 	}
 

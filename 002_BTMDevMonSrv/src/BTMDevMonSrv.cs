@@ -69,6 +69,14 @@ namespace BTMDevMonSrv
         [System.Runtime.InteropServices.DispIdAttribute(11)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void MountFTP([System.Runtime.InteropServices.InAttribute()] object[] psaAddr);
+
+        public virtual extern event IBTLocalRadioEvents_BluetoothStateChangedEventHandler BluetoothStateChanged;
+
+        public virtual extern event IBTLocalRadioEvents_HSStateChangedEventHandler HSStateChanged;
+
+        public virtual extern event IBTLocalRadioEvents_BluetoothDeviceChangedEventHandler BluetoothDeviceChanged;
+
+        public virtual extern event IBTLocalRadioEvents_BluetoothFoldersChangedEventHandler BluetoothFoldersChanged;
     }
 
     [System.Runtime.InteropServices.GuidAttribute("30A63AAC-65C7-4428-8520-1648DA7980E0")]
@@ -86,6 +94,8 @@ namespace BTMDevMonSrv
         [System.Runtime.InteropServices.DispIdAttribute(3)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void BTConnectionStateChanged([System.Runtime.InteropServices.InAttribute()] object[] psaAddr);
+
+        public virtual extern event IBTBatteryStatusEvents_BatteryStatusDeviceChangedEventHandler BatteryStatusDeviceChanged;
     }
     
     /// <summary>
