@@ -212,10 +212,11 @@ namespace BTMAudioSrv
 		}
 
 		/// <summary>
-		/// Sinks are unadvised only through the remove accessors, not here.
+		/// Unadvises every sink still advised, as the other providers' Dispose does.
 		/// </summary>
 		public void Dispose()
 		{
+			EventProviderTeardown.Run(this, ref m_ConnectionPoint, ref m_aEventSinkHelpers, helper => ((IBTMS2AudioGatewayEvents_SinkHelper)helper).m_dwCookie);
 			GC.SuppressFinalize(this);
 		}
 
