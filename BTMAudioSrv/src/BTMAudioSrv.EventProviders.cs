@@ -46,7 +46,7 @@ namespace BTMAudioSrv {
             // A failed lookup surfaces as an exception here, before m_ConnectionPoint is set, so
             // it stays null and the next add calls Init again.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -96,10 +96,8 @@ namespace BTMAudioSrv {
                             // equality compares target and method, so a new delegate for the same
                             // method on the same object still matches. A null value, or one never
                             // added, matches nothing and the call changes nothing.
-                            if (((((helper.m_MediaServiceStateChangedDelegate != null) 
-                                        && helper.m_MediaServiceStateChangedDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_MediaServiceStateChangedDelegate != null) 
+                                        && helper.m_MediaServiceStateChangedDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 // cnt was read before RemoveAt, so 1 here means the list has just
@@ -152,10 +150,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTMediaServiceEvents_SinkHelper helper = ((BTMAudioSrv.IBTMediaServiceEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_A2DPConnectionStateChangedDelegate != null) 
-                                        && helper.m_A2DPConnectionStateChangedDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_A2DPConnectionStateChangedDelegate != null) 
+                                        && helper.m_A2DPConnectionStateChangedDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -202,10 +198,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTMediaServiceEvents_SinkHelper helper = ((BTMAudioSrv.IBTMediaServiceEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_MediaControlDelegate != null) 
-                                        && helper.m_MediaControlDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_MediaControlDelegate != null) 
+                                        && helper.m_MediaControlDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -251,10 +245,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTMediaServiceEvents_SinkHelper helper = ((BTMAudioSrv.IBTMediaServiceEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_AGPConnectionStateChangedDelegate != null) 
-                                        && helper.m_AGPConnectionStateChangedDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_AGPConnectionStateChangedDelegate != null) 
+                                        && helper.m_AGPConnectionStateChangedDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -300,10 +292,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTMediaServiceEvents_SinkHelper helper = ((BTMAudioSrv.IBTMediaServiceEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_HFAGConnectionStateChangedDelegate != null) 
-                                        && helper.m_HFAGConnectionStateChangedDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_HFAGConnectionStateChangedDelegate != null) 
+                                        && helper.m_HFAGConnectionStateChangedDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -349,10 +339,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTMediaServiceEvents_SinkHelper helper = ((BTMAudioSrv.IBTMediaServiceEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_HFAGCallStatusChangedDelegate != null) 
-                                        && helper.m_HFAGCallStatusChangedDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_HFAGCallStatusChangedDelegate != null) 
+                                        && helper.m_HFAGCallStatusChangedDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -398,10 +386,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTMediaServiceEvents_SinkHelper helper = ((BTMAudioSrv.IBTMediaServiceEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_HFAGPropertiesRequestedDelegate != null) 
-                                        && helper.m_HFAGPropertiesRequestedDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_HFAGPropertiesRequestedDelegate != null) 
+                                        && helper.m_HFAGPropertiesRequestedDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -447,10 +433,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTMediaServiceEvents_SinkHelper helper = ((BTMAudioSrv.IBTMediaServiceEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_HFAGDTMFRequestedDelegate != null) 
-                                        && helper.m_HFAGDTMFRequestedDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_HFAGDTMFRequestedDelegate != null) 
+                                        && helper.m_HFAGDTMFRequestedDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -496,10 +480,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTMediaServiceEvents_SinkHelper helper = ((BTMAudioSrv.IBTMediaServiceEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_MediaDeviceStateChangedDelegate != null) 
-                                        && helper.m_MediaDeviceStateChangedDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_MediaDeviceStateChangedDelegate != null) 
+                                        && helper.m_MediaDeviceStateChangedDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -545,10 +527,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTMediaServiceEvents_SinkHelper helper = ((BTMAudioSrv.IBTMediaServiceEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_VDPConnectionStateChangedDelegate != null) 
-                                        && helper.m_VDPConnectionStateChangedDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_VDPConnectionStateChangedDelegate != null) 
+                                        && helper.m_VDPConnectionStateChangedDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -594,10 +574,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTMediaServiceEvents_SinkHelper helper = ((BTMAudioSrv.IBTMediaServiceEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_AVDTProfileChangedDelegate != null) 
-                                        && helper.m_AVDTProfileChangedDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_AVDTProfileChangedDelegate != null) 
+                                        && helper.m_AVDTProfileChangedDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -643,10 +621,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTMediaServiceEvents_SinkHelper helper = ((BTMAudioSrv.IBTMediaServiceEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_AVRCPPlayStatusRequestDelegate != null) 
-                                        && helper.m_AVRCPPlayStatusRequestDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_AVRCPPlayStatusRequestDelegate != null) 
+                                        && helper.m_AVRCPPlayStatusRequestDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -692,10 +668,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTMediaServiceEvents_SinkHelper helper = ((BTMAudioSrv.IBTMediaServiceEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_AVRCPMediaNameRequestDelegate != null) 
-                                        && helper.m_AVRCPMediaNameRequestDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_AVRCPMediaNameRequestDelegate != null) 
+                                        && helper.m_AVRCPMediaNameRequestDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -802,7 +776,7 @@ namespace BTMAudioSrv {
                         177});
             // A failed lookup throws before m_ConnectionPoint is assigned, so a later add retries.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pCP));
+            this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -836,10 +810,8 @@ namespace BTMAudioSrv {
                     if ((index < cnt)) {
                         do {
                             BTMAudioSrv.IBTRemoteControlEvents_SinkHelper helper = ((BTMAudioSrv.IBTRemoteControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
-                            if (((((helper.m_RemoteControlIndicationDelegate != null) 
-                                        && helper.m_RemoteControlIndicationDelegate.Equals(value)) 
-                                        != false) 
-                                        == true)) {
+                            if (((helper.m_RemoteControlIndicationDelegate != null) 
+                                        && helper.m_RemoteControlIndicationDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 // cnt was taken before RemoveAt, so 1 means no sinks remain.

@@ -23,7 +23,7 @@ namespace BTMAudioSrv
         internal IBTRemoteControlVSEvents_SinkHelper()
         {
             this.m_dwCookie = 0;
-            this.m_RCVSCommandCompleteDelegate = (IBTRemoteControlVSEvents_RCVSCommandCompleteEventHandler)null;
+            this.m_RCVSCommandCompleteDelegate = null;
         }
 
         public void RCVSCommandComplete(BT_MEDIA_VS_COMMAND command, object[] args)
@@ -52,26 +52,26 @@ namespace BTMAudioSrv
             // The Guid(byte[]) constructor reads them in its own fixed layout, so their order must
             // not change.
             byte[] iidBytes = new byte[16];
-            iidBytes[0] = (byte)58;
-            iidBytes[1] = (byte)78;
-            iidBytes[2] = (byte)107;
-            iidBytes[3] = (byte)208;
-            iidBytes[4] = (byte)146;
-            iidBytes[5] = (byte)201;
-            iidBytes[6] = (byte)238;
-            iidBytes[7] = (byte)64;
-            iidBytes[8] = (byte)174;
-            iidBytes[9] = (byte)9;
-            iidBytes[10] = (byte)229;
-            iidBytes[11] = (byte)180;
-            iidBytes[12] = (byte)100;
-            iidBytes[13] = (byte)171;
-            iidBytes[14] = (byte)217;
-            iidBytes[15] = (byte)167;
-            ComTypes.IConnectionPoint ConnectionPointRef = (ComTypes.IConnectionPoint)null;
+            iidBytes[0] = 58;
+            iidBytes[1] = 78;
+            iidBytes[2] = 107;
+            iidBytes[3] = 208;
+            iidBytes[4] = 146;
+            iidBytes[5] = 201;
+            iidBytes[6] = 238;
+            iidBytes[7] = 64;
+            iidBytes[8] = 174;
+            iidBytes[9] = 9;
+            iidBytes[10] = 229;
+            iidBytes[11] = 180;
+            iidBytes[12] = 100;
+            iidBytes[13] = 171;
+            iidBytes[14] = 217;
+            iidBytes[15] = 167;
+            ComTypes.IConnectionPoint ConnectionPointRef = null;
             Guid riid = new Guid(iidBytes);
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ConnectionPointRef);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)ConnectionPointRef;
+            this.m_ConnectionPoint = ConnectionPointRef;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -91,10 +91,10 @@ namespace BTMAudioSrv
                 // The helper's delegate is still null until the lines below run, so a callback
                 // arriving in between is dropped by the sink's null check. The cookie returned
                 // here is what remove later hands to Unadvise for this one sink.
-                this.m_ConnectionPoint.Advise((object)controlVsEventsSinkHelper, out pdwCookie);
+                this.m_ConnectionPoint.Advise(controlVsEventsSinkHelper, out pdwCookie);
                 controlVsEventsSinkHelper.m_dwCookie = pdwCookie;
                 controlVsEventsSinkHelper.m_RCVSCommandCompleteDelegate = handler;
-                this.m_aEventSinkHelpers.Add((object)controlVsEventsSinkHelper);
+                this.m_aEventSinkHelpers.Add(controlVsEventsSinkHelper);
             }
         }
 
@@ -112,8 +112,7 @@ namespace BTMAudioSrv
                     IBTRemoteControlVSEvents_SinkHelper aEventSinkHelper = (IBTRemoteControlVSEvents_SinkHelper)this.m_aEventSinkHelpers[index];
                     if (aEventSinkHelper.m_RCVSCommandCompleteDelegate != null)
                     {
-                        int num = aEventSinkHelper.m_RCVSCommandCompleteDelegate.Equals((object)handler) ? 1 : 0;
-                        if (num != 0)
+                        if (aEventSinkHelper.m_RCVSCommandCompleteDelegate.Equals(handler))
                         {
                             // Only the first helper whose delegate equals the handler is removed
                             // and unadvised. A handler added twice needs two remove calls.
@@ -127,10 +126,9 @@ namespace BTMAudioSrv
                             // looks up a fresh connection point.
                             if (count <= 1)
                             {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject((object)this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)null;
-                                this.m_aEventSinkHelpers = (System.Collections.ArrayList)null;
-                                break;
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
                             }
                             break;
                         }
@@ -150,7 +148,7 @@ namespace BTMAudioSrv
         public void Dispose()
         {
             this.Finalize();
-            System.GC.SuppressFinalize((object)this);
+            System.GC.SuppressFinalize(this);
         }
     }
 
@@ -168,7 +166,7 @@ namespace BTMAudioSrv
         internal IBTMediaService2Events_SinkHelper()
         {
             this.m_dwCookie = 0;
-            this.m_VDPConnectionStateChangedDelegate = (IBTMediaService2Events_VDPConnectionStateChangedEventHandler)null;
+            this.m_VDPConnectionStateChangedDelegate = null;
         }
 
         public void VDPConnectionStateChanged(object[] device, BT_MEDIA_PROFILE_ROLE role, BT_MEDIA_PROFILE_CONNECTION_STATE currentState, BT_MEDIA_PROFILE_CONNECTION_STATE previousState)
@@ -194,26 +192,26 @@ namespace BTMAudioSrv
             // The 16 bytes are passed to Guid(byte[]) as the IID of the outgoing interface looked
             // up below, and their order is significant.
             byte[] iidBytes = new byte[16];
-            iidBytes[0] = (byte)35;
-            iidBytes[1] = (byte)187;
-            iidBytes[2] = (byte)221;
-            iidBytes[3] = (byte)173;
-            iidBytes[4] = (byte)44;
-            iidBytes[5] = (byte)179;
-            iidBytes[6] = (byte)4;
-            iidBytes[7] = (byte)64;
-            iidBytes[8] = (byte)152;
-            iidBytes[9] = (byte)153;
-            iidBytes[10] = (byte)119;
-            iidBytes[11] = (byte)134;
-            iidBytes[12] = (byte)209;
-            iidBytes[13] = (byte)207;
-            iidBytes[14] = (byte)48;
-            iidBytes[15] = (byte)244;
-            ComTypes.IConnectionPoint ConnectionPointRef = (ComTypes.IConnectionPoint)null;
+            iidBytes[0] = 35;
+            iidBytes[1] = 187;
+            iidBytes[2] = 221;
+            iidBytes[3] = 173;
+            iidBytes[4] = 44;
+            iidBytes[5] = 179;
+            iidBytes[6] = 4;
+            iidBytes[7] = 64;
+            iidBytes[8] = 152;
+            iidBytes[9] = 153;
+            iidBytes[10] = 119;
+            iidBytes[11] = 134;
+            iidBytes[12] = 209;
+            iidBytes[13] = 207;
+            iidBytes[14] = 48;
+            iidBytes[15] = 244;
+            ComTypes.IConnectionPoint ConnectionPointRef = null;
             Guid riid = new Guid(iidBytes);
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ConnectionPointRef);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)ConnectionPointRef;
+            this.m_ConnectionPoint = ConnectionPointRef;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -227,10 +225,10 @@ namespace BTMAudioSrv
                 int pdwCookie = 0;
                 // Until the delegate is assigned below, any event reaching this helper is ignored
                 // by its null check. The cookie is kept for the matching Unadvise.
-                this.m_ConnectionPoint.Advise((object)service2EventsSinkHelper, out pdwCookie);
+                this.m_ConnectionPoint.Advise(service2EventsSinkHelper, out pdwCookie);
                 service2EventsSinkHelper.m_dwCookie = pdwCookie;
                 service2EventsSinkHelper.m_VDPConnectionStateChangedDelegate = handler;
-                this.m_aEventSinkHelpers.Add((object)service2EventsSinkHelper);
+                this.m_aEventSinkHelpers.Add(service2EventsSinkHelper);
             }
         }
 
@@ -247,8 +245,7 @@ namespace BTMAudioSrv
                     IBTMediaService2Events_SinkHelper aEventSinkHelper = (IBTMediaService2Events_SinkHelper)this.m_aEventSinkHelpers[index];
                     if (aEventSinkHelper.m_VDPConnectionStateChangedDelegate != null)
                     {
-                        int num = aEventSinkHelper.m_VDPConnectionStateChangedDelegate.Equals((object)handler) ? 1 : 0;
-                        if (num != 0)
+                        if (aEventSinkHelper.m_VDPConnectionStateChangedDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
@@ -257,10 +254,9 @@ namespace BTMAudioSrv
                             // lets a later add start again through Init.
                             if (count <= 1)
                             {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject((object)this.m_ConnectionPoint);
-                                this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)null;
-                                this.m_aEventSinkHelpers = (System.Collections.ArrayList)null;
-                                break;
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
                             }
                             break;
                         }
@@ -279,7 +275,7 @@ namespace BTMAudioSrv
         public void Dispose()
         {
             this.Finalize();
-            System.GC.SuppressFinalize((object)this);
+            System.GC.SuppressFinalize(this);
         }
     }
 
@@ -313,19 +309,19 @@ namespace BTMAudioSrv
         internal IBTMediaServiceEvents_SinkHelper()
         {
             this.m_dwCookie = 0;
-            this.m_MediaServiceStateChangedDelegate = (IBTMediaServiceEvents_MediaServiceStateChangedEventHandler)null;
-            this.m_A2DPConnectionStateChangedDelegate = (IBTMediaServiceEvents_A2DPConnectionStateChangedEventHandler)null;
-            this.m_MediaControlDelegate = (IBTMediaServiceEvents_MediaControlEventHandler)null;
-            this.m_AGPConnectionStateChangedDelegate = (IBTMediaServiceEvents_AGPConnectionStateChangedEventHandler)null;
-            this.m_HFAGConnectionStateChangedDelegate = (IBTMediaServiceEvents_HFAGConnectionStateChangedEventHandler)null;
-            this.m_HFAGCallStatusChangedDelegate = (IBTMediaServiceEvents_HFAGCallStatusChangedEventHandler)null;
-            this.m_HFAGPropertiesRequestedDelegate = (IBTMediaServiceEvents_HFAGPropertiesRequestedEventHandler)null;
-            this.m_HFAGDTMFRequestedDelegate = (IBTMediaServiceEvents_HFAGDTMFRequestedEventHandler)null;
-            this.m_MediaDeviceStateChangedDelegate = (IBTMediaServiceEvents_MediaDeviceStateChangedEventHandler)null;
-            this.m_VDPConnectionStateChangedDelegate = (IBTMediaServiceEvents_VDPConnectionStateChangedEventHandler)null;
-            this.m_AVDTProfileChangedDelegate = (IBTMediaServiceEvents_AVDTProfileChangedEventHandler)null;
-            this.m_AVRCPPlayStatusRequestDelegate = (IBTMediaServiceEvents_AVRCPPlayStatusRequestEventHandler)null;
-            this.m_AVRCPMediaNameRequestDelegate = (IBTMediaServiceEvents_AVRCPMediaNameRequestEventHandler)null;
+            this.m_MediaServiceStateChangedDelegate = null;
+            this.m_A2DPConnectionStateChangedDelegate = null;
+            this.m_MediaControlDelegate = null;
+            this.m_AGPConnectionStateChangedDelegate = null;
+            this.m_HFAGConnectionStateChangedDelegate = null;
+            this.m_HFAGCallStatusChangedDelegate = null;
+            this.m_HFAGPropertiesRequestedDelegate = null;
+            this.m_HFAGDTMFRequestedDelegate = null;
+            this.m_MediaDeviceStateChangedDelegate = null;
+            this.m_VDPConnectionStateChangedDelegate = null;
+            this.m_AVDTProfileChangedDelegate = null;
+            this.m_AVRCPPlayStatusRequestDelegate = null;
+            this.m_AVRCPMediaNameRequestDelegate = null;
         }
 
         public void MediaServiceStateChanged(BT_MEDIA_SERVICE_STATE state)

@@ -29,7 +29,7 @@ namespace BTMAudioSrv
 			// A failed lookup throws before any field is set, so m_ConnectionPoint stays null and
 			// the next add tries again.
 			m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-			m_ConnectionPoint = (IConnectionPoint)pCP;
+			m_ConnectionPoint = pCP;
 			m_aEventSinkHelpers = new ArrayList();
 		}
 
