@@ -14,13 +14,13 @@ namespace BTMDevMonSrv
     public delegate void IBTLocalRadioEvents_BluetoothStateChangedEventHandler([System.Runtime.InteropServices.InAttribute()] BT_LR_BLUETOOTH_STATE eState);
 
     /// <summary>
-    /// InterfaceType 2 makes this a dispinterface, so the server calls it through IDispatch by
+    /// InterfaceIsIDispatch makes this a dispinterface, so the server calls it through IDispatch by
     /// DispId. Each DispId must match the server's number for that event.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("8038FCE5-5F70-457A-B3F2-F7C66B0EBC9A")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((short)(4096))]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute((short)(2))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface IBTBatteryStatusEvents
     {
         
@@ -31,12 +31,12 @@ namespace BTMDevMonSrv
     }
 
     /// <summary>
-    /// TypeLibType 1026 combines FCanCreate and FAggregatable. The ComSourceInterfaces string lists
-    /// event interfaces separated by nulls and is ended by the double null.
+    /// The ComSourceInterfaces string lists event interfaces separated by nulls and is ended by
+    /// the double null.
     /// </summary>
     [System.Runtime.InteropServices.GuidAttribute("DABF28BE-F6B4-4E40-8F40-C4FB26F3116C")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((short)(1026))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FAggregatable | System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("BTMDevMonSrv.IBTLocalRadioEvents\0\0")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class CBTLocalRadioClass : IBTLocalRadio, CBTLocalRadio, IBTLocalRadioEvents_Event
@@ -81,7 +81,7 @@ namespace BTMDevMonSrv
 
     [System.Runtime.InteropServices.GuidAttribute("30A63AAC-65C7-4428-8520-1648DA7980E0")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((short)2)]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("BTMDevMonSrv.IBTBatteryStatusEvents\0\0")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class CBTBatteryStatusClass : IBTBatteryStatus, CBTBatteryStatus, IBTBatteryStatusEvents_Event
@@ -99,12 +99,11 @@ namespace BTMDevMonSrv
     }
     
     /// <summary>
-    /// TypeLibType 4160 is FDual combined with FDispatchable. The DispIds must stay equal to those
-    /// on CBTBatteryStatusClass.
+    /// The DispIds must stay equal to those on CBTBatteryStatusClass.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("6F82173E-7798-4690-A39F-EDF5EF0CF65A")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((short)(4160))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
     public interface IBTBatteryStatus
     {
         
@@ -119,8 +118,8 @@ namespace BTMDevMonSrv
 
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("8953FF1A-BC19-49B2-8461-1D8C9C548134")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((short)(4096))]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute((short)(2))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface IBTLocalRadioEvents
     {
         
@@ -150,12 +149,11 @@ namespace BTMDevMonSrv
     }
 
     /// <summary>
-    /// TypeLibType 4160 is FDual combined with FDispatchable. The DispIds must stay equal to those
-    /// on CBTLocalRadioClass.
+    /// The DispIds must stay equal to those on CBTLocalRadioClass.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("43658EED-A3DC-4919-86C3-925B40218BBA")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((short)(4160))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
     public interface IBTLocalRadio
     {
         
@@ -606,12 +604,12 @@ namespace BTMDevMonSrv
             }
         }
 
-        public IBTBatteryStatusEvents_EventProvider(object objConnectionPoint)
+        public IBTBatteryStatusEvents_EventProvider(object objConnectionPointContainer)
         {
             // The cast throws InvalidCastException if the object does not implement
             // IConnectionPointContainer. The container is only stored here; the connection point
             // is looked up on the first add.
-            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(objConnectionPoint));
+            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(objConnectionPointContainer));
         }
 
         public void Dispose()
@@ -861,9 +859,9 @@ namespace BTMDevMonSrv
             }
         }
 
-        public IBTLocalRadioEvents_EventProvider(object objConnectionPoint)
+        public IBTLocalRadioEvents_EventProvider(object objConnectionPointContainer)
         {
-            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(objConnectionPoint));
+            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(objConnectionPointContainer));
         }
 
         public void Dispose()
