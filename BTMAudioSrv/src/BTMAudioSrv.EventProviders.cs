@@ -871,20 +871,20 @@ namespace BTMAudioSrv {
         public int m_dwCookie;
         
         /// <summary>
-        /// dwFlags is passed through unchanged.
+        /// callId is passed through unchanged.
         /// </summary>
-        public void CallAccepted(int dwFlags) {
+        public void CallAccepted(int callId) {
             if ((this.m_CallAcceptedDelegate != null)) {
-                this.m_CallAcceptedDelegate(dwFlags);
+                this.m_CallAcceptedDelegate(callId);
             }
         }
         
         /// <summary>
-        /// dwFlags is passed through unchanged.
+        /// callId is passed through unchanged.
         /// </summary>
-        public void CallTerminated(int dwFlags) {
+        public void CallTerminated(int callId) {
             if ((this.m_CallTerminatedDelegate != null)) {
-                this.m_CallTerminatedDelegate(dwFlags);
+                this.m_CallTerminatedDelegate(callId);
             }
         }
         

@@ -109,17 +109,17 @@ namespace BTMAudioSrv
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; index < count; ++index)
                 {
-                    IBTRemoteControlVSEvents_SinkHelper aEventSinkHelper = (IBTRemoteControlVSEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                    if (aEventSinkHelper.m_RCVSCommandCompleteDelegate != null)
+                    IBTRemoteControlVSEvents_SinkHelper eventSinkHelper = (IBTRemoteControlVSEvents_SinkHelper)this.m_aEventSinkHelpers[index];
+                    if (eventSinkHelper.m_RCVSCommandCompleteDelegate != null)
                     {
-                        if (aEventSinkHelper.m_RCVSCommandCompleteDelegate.Equals(handler))
+                        if (eventSinkHelper.m_RCVSCommandCompleteDelegate.Equals(handler))
                         {
                             // Only the first helper whose delegate equals the handler is removed
                             // and unadvised. A handler added twice needs two remove calls.
                             // Delegate equality compares target and method, so a new delegate for
                             // the same method on the same object still matches.
                             this.m_aEventSinkHelpers.RemoveAt(index);
-                            this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
+                            this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                             // count was read before RemoveAt, so count <= 1 means the helper just
                             // removed was the last one. The connection point is then released and
                             // both fields are set to null, so the next add runs Init again and
@@ -242,13 +242,13 @@ namespace BTMAudioSrv
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; index < count; ++index)
                 {
-                    IBTMediaService2Events_SinkHelper aEventSinkHelper = (IBTMediaService2Events_SinkHelper)this.m_aEventSinkHelpers[index];
-                    if (aEventSinkHelper.m_VDPConnectionStateChangedDelegate != null)
+                    IBTMediaService2Events_SinkHelper eventSinkHelper = (IBTMediaService2Events_SinkHelper)this.m_aEventSinkHelpers[index];
+                    if (eventSinkHelper.m_VDPConnectionStateChangedDelegate != null)
                     {
-                        if (aEventSinkHelper.m_VDPConnectionStateChangedDelegate.Equals(handler))
+                        if (eventSinkHelper.m_VDPConnectionStateChangedDelegate.Equals(handler))
                         {
                             this.m_aEventSinkHelpers.RemoveAt(index);
-                            this.m_ConnectionPoint.Unadvise(aEventSinkHelper.m_dwCookie);
+                            this.m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
                             // count was taken before RemoveAt, so this is true only when the
                             // removed helper was the only one. Releasing and clearing both fields
                             // lets a later add start again through Init.
